@@ -22,10 +22,7 @@ public class MASHSettings : ScriptableObject
 	[SerializeField] public string BUNDLE_VERSION = "BUNDLE_VERSION";
 	[SerializeField] public string FLURRY_API_ANDROID = "FLURRY_API_ANDROID";
 	[SerializeField] public string UNITY_ADS_ANDROID = "UNITY_ADS_ANDROID";
-	/// <summary>
-	/// Its default reads "UNITY_ADS_ANDROID", not its own field name as the other defaults do.
-	/// </summary>
-	[SerializeField] public string UNITY_PROJECT_ID_ANDROID = "UNITY_ADS_ANDROID";
+	[SerializeField] public string UNITY_PROJECT_ID_ANDROID = "UNITY_PROJECT_ID_ANDROID";
 	[SerializeField] public string AD_UNIT_ID_ANDROID = "AD_UNIT_ID_ANDROID";
 	[SerializeField] public string AD_UNIT_ID_INTERSTETIAL_ANDROID = "AD_UNIT_ID_INTERSTETIAL_ANDROID";
 	[SerializeField] public string ANDROID_INAPP_KEY = "ANDROID_INAPP_KEY";
@@ -34,10 +31,7 @@ public class MASHSettings : ScriptableObject
 	[SerializeField] public string UNITY_ADS_IOS = "UNITY_ADS_IOS";
 	[SerializeField] public string AD_UNIT_ID_IOS = "AD_UNIT_ID_IOS";
 	[SerializeField] public string AD_UNIT_ID_INTERSTETIAL_IOS = "AD_UNIT_ID_INTERSTETIAL_IOS";
-	/// <summary>
-	/// Its default is also "UNITY_ADS_ANDROID", the same text as the Android project id.
-	/// </summary>
-	[SerializeField] public string UNITY_PROJECT_ID_IOS = "UNITY_ADS_ANDROID";
+	[SerializeField] public string UNITY_PROJECT_ID_IOS = "UNITY_PROJECT_ID_IOS";
 	[SerializeField] public string GOOGLE_ANALYTICS_TRACKER_ID_IOS = "GOOGLE_ANALYTICS_TRACKER_ID_IOS";
 	[SerializeField] public string GOOGLE_ANALYTICS_TRACKER_ID_ANDROID = "GOOGLE_ANALYTICS_TRACKER_ID_ANDROID";
 

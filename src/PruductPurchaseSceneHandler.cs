@@ -5,11 +5,24 @@ public class PruductPurchaseSceneHandler : MonoBehaviour
 {
     public Text CoinsCountDisplay;
     public Text DiamondsCountDisplay;
+    public ProductInfo[] Products;
 	// Use this for initialization
 	void Start ()
 	{
-		// Writes zero to the coin total every time this scene starts.
-		PlayerPrefs.SetInt ("TotalCoins", 0);
+		foreach (ProductInfo product in Products) {
+			product.Init ();
+		}
+	}
+
+	// Called by a product's buttons with the product's place in Products.
+	public void PurchaseWithCoins (int index)
+	{
+		Products [index].TryPurchaseWithCoins ();
+	}
+
+	public void PurchaseWithDiamonds (int index)
+	{
+		Products [index].TryPurchaseWithDiamonds ();
 	}
 
 	// Update is called once per frame

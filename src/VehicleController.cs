@@ -24,6 +24,8 @@ public class VehicleController : MonoBehaviour
 
 		// Captured once at start; later moves do not update it.
 		CarPosition = new Vector3 (vehicleTransform.transform.position.x, vehicleTransform.transform.position.y, vehicleTransform.transform.position.z);
+		CarRotation = vehicleTransform.transform.eulerAngles;
+		UpdateCarFeatures ();
 		Debug.Log ("start position......");
 		Debug.Log ("car Position"+CarPosition);
 	}
