@@ -53,6 +53,7 @@ public static class Scenes
 		menu.PurchaseDialogue = Make("PurchaseDialogue", null, false);
 		menu.InsufficentDialogue = Make("InsufficentDialogue", null, false);
 		menu.LoadingScript = Make<LoadingSpin>("LoadingSpin", null, false);
+		menu.gamePlayColor = Make<ColorManager>("ColorManager");
 		menu.vehicleSelTransforn = Make("DisplaySpot", null, true, "Untagged", 0, 20).transform;
 		MakeButton("Garage", menu.MainMenu, menu.NextClickVSelectGarage);
 		MakeButton("Next", menu.VehicleSelection, menu.NextClickESelect);
