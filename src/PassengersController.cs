@@ -57,7 +57,7 @@ public class PassengersController : MonoBehaviour
 		inBusSeats = CustomUtilities.Randomize (inBusSeats);
 		print ("After: " + inBusSeats);
 		//go through all the points and instruct the passengers to go on them sequentially
-		for(int i = 0; i < inBusSeats.Length; i++)
+		for(int i = 0; i < inBusSeats.Length && i < allPassengers.Length; i++)
 		{
 			//the current passenger
 			PassengerMove _passenger = allPassengers[i].GetComponent<PassengerMove>();
@@ -65,7 +65,8 @@ public class PassengersController : MonoBehaviour
 			//change the passenger destination to the current booking seat
 			_passenger.ResetDestination(inBusSeats[i].transform);
 
-			// Adds a listener on every call; listeners already on the passenger are not removed.
+			// Replaces any listener from an earlier walk with this one.
+			_passenger.OnReachedDestination.RemoveAllListeners();
 			_passenger.OnReachedDestination.AddListener(()=>{
 				_passenger.GetComponent<Animator>().SetBool("ReachedDestination", true);
 				// Parenting to the bus makes the passenger ride with it.
@@ -91,7 +92,7 @@ public class PassengersController : MonoBehaviour
 		//get the drop positions at the station
 		GameObject[] stationDropPos = CustomUtilities.FindGameObjectsInChilderenWithTag(dropStop, "StationDropPosition");
 		//go through all the points and instruct the passengers to go on them sequentially
-		for(int i = 0; i < stationDropPos.Length; i++)
+		for(int i = 0; i < stationDropPos.Length && i < allPassengers.Length; i++)
 		{
 			//the current passenger
 			PassengerMove _passenger = allPassengers[i].GetComponent<PassengerMove>();
@@ -99,6 +100,7 @@ public class PassengersController : MonoBehaviour
 			//change the passenger destination to the current drop position
 			_passenger.ResetDestination(stationDropPos[i].transform);
 
+			_passenger.OnReachedDestination.RemoveAllListeners();
 			_passenger.OnReachedDestination.AddListener(()=>{
 				_passenger.GetComponent<Animator>().SetBool("Stand", false);
 				// Reparenting to the stop leaves passengers behind when the bus drives away.

@@ -153,6 +153,20 @@ public class GameplayTests
 	}
 
 	[Fact]
+	public void PassengersBoardedAtThePickStopGetOffAtTheDropStopWithSpareSeatsAndDropPositions()
+	{
+		new GameObject("Seat3") { tag = "InBusSittingPosition" }.transform.SetParent(bus.transform);
+		new GameObject("StationDrop3") { tag = "StationDropPosition" }.transform.SetParent(GameObject.Find("DropStop").transform);
+		ParkAndOpen("Pick");
+		Host.Run(0.1f);
+		Assert.All(Passengers(), p => Assert.Same(bus.transform, p.transform.parent));
+		GameObject stop = ParkAndOpen("Drop");
+		Host.Run(3);
+		Assert.All(Passengers(), p => Assert.Same(stop.transform, p.transform.parent));
+		Assert.All(Passengers(), p => Assert.False(p.GetComponent<Animator>().GetBool("ReachedDestination")));
+	}
+
+	[Fact]
 	public void ReleasingRReloadsTheSceneAsNew()
 	{
 		ParkAndOpen("Pick");
