@@ -59,14 +59,14 @@ public class RandomCardGiftGenerator : MonoBehaviour
     }
     public void GiveRandomGiftWithSelectedLevel()
     {
-            int SelectedLevelTemp = PlayerPrefs.GetInt ("SelectedLevel");
+            int SelectedLevel = PlayerPrefs.GetInt ("SelectedLevel");
             int TotalLevels = PlayerPrefs.GetInt ("TotalLevels");
             // Example: level 3 of 10 with 4 tiers gives 0.3 × 4 = 1.2, and the cast truncates that
             // to tier 1.
-            float ratioOfSelectedLevel = (float)SelectedLevelTemp / (float)TotalLevels;
-            float TotalTiersCount = ratioOfSelectedLevel * GetTotalTiersCount(); 
-            Debug.Log("Selected Tier is " + SelectedLevelTemp + "  Tier " + TotalLevels);
-            GiveRandomGiftFromTier((int) TotalTiersCount);   
+            float ratioOfSelectedLevel = (float)SelectedLevel / TotalLevels;
+            float selectedTier = ratioOfSelectedLevel * GetTotalTiersCount(); 
+            Debug.Log("Selected Tier is " + SelectedLevel + "  Tier " + TotalLevels);
+            GiveRandomGiftFromTier((int) selectedTier);   
     }
     public int GetTotalTiersCount()
     {
