@@ -41,10 +41,10 @@ public class PassengersController : MonoBehaviour
 	}
 
 	//enable or disable the passenger navmesh agents
-	public void EnablePassengerAgents(bool check){
+	public void EnablePassengerAgents(bool enable){
 		foreach(GameObject passenger in allPassengers)
 		{
-			passenger.GetComponent<NavMeshAgent> ().enabled = check;
+			passenger.GetComponent<NavMeshAgent> ().enabled = enable;
 		}
 	}
 
